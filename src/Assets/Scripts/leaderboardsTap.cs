@@ -1,0 +1,10 @@
+using UnityEngine;
+using GooglePlayGames;
+using UnityEngine.SocialPlatforms;
+
+public class leaderboardsTap : MonoBehaviour {
+
+	void OnMouseDown () {
+		Social.ShowLeaderboardUI ();
+	}
+}

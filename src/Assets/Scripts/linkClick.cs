@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class linkClick : MonoBehaviour {
+
+	void OnMouseDown () {
+		
+		Application.OpenURL ("http://www.examplegames.example");
+		
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class loadingScreen : MonoBehaviour {
+	
+	Animator logoAnim;
+	private static AsyncOperation operation;
+	
+	void Start () {
+		
+		logoAnim = (GameObject.Find("Canvas/logo")).GetComponent<Animator>();
+	}
+
+	public void checkSceneToLoad () {
+
+		if (Screen.orientation == ScreenOrientation.Portrait) {
+			operation = SceneManager.LoadSceneAsync ("defaultScene");
+		} else if (Screen.orientation == ScreenOrientation.LandscapeRight) {
+			operation = SceneManager.LoadSceneAsync ("landscapeScene");
+		}
+
+		operation.allowSceneActivation = false;
+		
+		InvokeRepeating ("checkProgress", 0.0f, Time.time);
+	}
+
+	void checkProgress () {
+		
+		if (operation.progress >= 0.9f) {
+			CancelInvoke ();
+			logoAnim.SetTrigger ("fadeOut");
+		} 
+	}
+
+	public void loadScene () {
+		operation.allowSceneActivation = true;
+	}
+}
