@@ -49,7 +49,7 @@ public class potionSign2Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("potionEarningRange", startup.potionEarningRange);
 			
 			PlayerPrefs.SetString("potionshop2earning", startup.potionshop2earning.ToString());
-			PlayerPrefs.SetInt("potionshop2earningRange", startup.potionshop2EarningRange);
+			PlayerPrefs.SetInt("potionshop2EarningRange", startup.potionshop2EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangePotion2", startup.priceRangePotion2);
 			

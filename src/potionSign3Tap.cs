@@ -49,7 +49,7 @@ public class potionSign3Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("potionEarningRange", startup.potionEarningRange);
 			
 			PlayerPrefs.SetString("potionshop3earning", startup.potionshop3earning.ToString());
-			PlayerPrefs.SetInt("potionshop3earningRange", startup.potionshop3EarningRange);
+			PlayerPrefs.SetInt("potionshop3EarningRange", startup.potionshop3EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangePotion3", startup.priceRangePotion3);
 			

@@ -47,7 +47,7 @@ public class staffSign1Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("staffEarningRange", startup.staffEarningRange);
 			
 			PlayerPrefs.SetString("staffshop1earning", startup.staffshop1earning.ToString());
-			PlayerPrefs.SetInt("staffshop1earningRange", startup.staffshop1EarningRange);
+			PlayerPrefs.SetInt("staffshop1EarningRange", startup.staffshop1EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangeStaff1", startup.priceRangeStaff1);
 			

@@ -47,7 +47,7 @@ public class staffSign2Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("staffEarningRange", startup.staffEarningRange);
 			
 			PlayerPrefs.SetString("staffshop2earning", startup.staffshop2earning.ToString());
-			PlayerPrefs.SetInt("staffshop2earningRange", startup.staffshop2EarningRange);
+			PlayerPrefs.SetInt("staffshop2EarningRange", startup.staffshop2EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangeStaff2", startup.priceRangeStaff2);
 			

@@ -47,7 +47,7 @@ public class staffSign3Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("staffEarningRange", startup.staffEarningRange);
 			
 			PlayerPrefs.SetString("staffshop3earning", startup.staffshop3earning.ToString());
-			PlayerPrefs.SetInt("staffshop3earningRange", startup.staffshop3EarningRange);
+			PlayerPrefs.SetInt("staffshop3EarningRange", startup.staffshop3EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangeStaff3", startup.priceRangeStaff3);
 			

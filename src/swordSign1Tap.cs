@@ -47,7 +47,7 @@ public class swordSign1Tap : MonoBehaviour {
 			PlayerPrefs.SetInt("swordEarningRange", startup.swordEarningRange);
 			
 			PlayerPrefs.SetString("swordshop1earning", startup.swordshop1earning.ToString());
-			PlayerPrefs.SetInt("swordshop1earningRange", startup.swordshop1EarningRange);
+			PlayerPrefs.SetInt("swordshop1EarningRange", startup.swordshop1EarningRange);
 			
 			PlayerPrefs.SetInt("priceRangeSword1", startup.priceRangeSword1);
 			

@@ -41,7 +41,7 @@ public class buyAllProfitx12 : MonoBehaviour {
 	}
 
 	public void buy() {
-		if (startup.majols > upgradesSignTap.upgradePricesArr[6]) {
+		if (startup.majols >= upgradesSignTap.upgradePricesArr[6]) {
 			popUpMessageScript.popUp("Do you want to buy it?", 1);
 			InvokeRepeating("checkYesBtnPress", 0f, Time.deltaTime);
 		} else {
@@ -112,10 +112,10 @@ public class buyAllProfitx12 : MonoBehaviour {
 			PlayerPrefs.SetString("bowEarning", startup.bowEarning.ToString());
 			PlayerPrefs.SetString("staffEarning", startup.staffEarning.ToString());
 			PlayerPrefs.SetString("potionEarning", startup.potionEarning.ToString());
-			PlayerPrefs.SetString("swordEarningRange", startup.swordEarningRange.ToString());
-			PlayerPrefs.SetString("bowEarningRange", startup.bowEarningRange.ToString());
-			PlayerPrefs.SetString("staffEarningRange", startup.staffEarningRange.ToString());
-			PlayerPrefs.SetString("potionEarningRange", startup.potionEarningRange.ToString());
+			PlayerPrefs.SetInt("swordEarningRange", startup.swordEarningRange);
+			PlayerPrefs.SetInt("bowEarningRange", startup.bowEarningRange);
+			PlayerPrefs.SetInt("staffEarningRange", startup.staffEarningRange);
+			PlayerPrefs.SetInt("potionEarningRange", startup.potionEarningRange);
 
 			PlayerPrefs.SetString("swordshop1earning", startup.swordshop1earning.ToString());
 			PlayerPrefs.SetString("swordshop2earning", startup.swordshop2earning.ToString());

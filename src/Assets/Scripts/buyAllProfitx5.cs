@@ -142,10 +142,10 @@ public class buyAllProfitx5 : MonoBehaviour {
 			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 			PlayerPrefs.SetString ("staffEarning", startup.staffEarning.ToString ());
 			PlayerPrefs.SetString ("potionEarning", startup.potionEarning.ToString ());
-			PlayerPrefs.SetString ("swordEarningRange", startup.swordEarningRange.ToString ());
-			PlayerPrefs.SetString ("bowEarningRange", startup.bowEarningRange.ToString ());
-			PlayerPrefs.SetString ("staffEarningRange", startup.staffEarningRange.ToString ());
-			PlayerPrefs.SetString ("potionEarningRange", startup.potionEarningRange.ToString ());
+			PlayerPrefs.SetInt ("swordEarningRange", startup.swordEarningRange);
+			PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
+			PlayerPrefs.SetInt ("staffEarningRange", startup.staffEarningRange);
+			PlayerPrefs.SetInt ("potionEarningRange", startup.potionEarningRange);
 
 			PlayerPrefs.SetString ("swordshop1earning", startup.swordshop1earning.ToString ());
 			PlayerPrefs.SetString ("swordshop2earning", startup.swordshop2earning.ToString ());

@@ -50,7 +50,7 @@ public class bowSign1Tap : MonoBehaviour {
 			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 			PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
 			PlayerPrefs.SetString ("bowshop1earning", startup.bowshop1earning.ToString ());
-			PlayerPrefs.SetInt ("bowshop1earningRange", startup.bowshop1EarningRange);
+			PlayerPrefs.SetInt ("bowshop1EarningRange", startup.bowshop1EarningRange);
 			PlayerPrefs.SetInt ("priceRangeBow1", startup.priceRangeBow1);
 			PlayerPrefs.SetInt ("bowshop1owned", startup.bowshop1owned);
 			PlayerPrefs.SetString ("bowshop1price", startup.bowshop1price.ToString ());

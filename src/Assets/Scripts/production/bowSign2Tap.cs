@@ -52,7 +52,7 @@ public class bowSign2Tap : MonoBehaviour {
 			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 			PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
 			PlayerPrefs.SetString ("bowshop2earning", startup.bowshop2earning.ToString ());
-			PlayerPrefs.SetInt ("bowshop2earningRange", startup.bowshop2EarningRange);
+			PlayerPrefs.SetInt ("bowshop2EarningRange", startup.bowshop2EarningRange);
 			PlayerPrefs.SetInt ("priceRangeBow2", startup.priceRangeBow2);
 			PlayerPrefs.SetInt ("bowshop2owned", startup.bowshop2owned);
 			PlayerPrefs.SetString ("bowshop2price", startup.bowshop2price.ToString ());

@@ -50,7 +50,7 @@ public class bowSign3Tap : MonoBehaviour {
 			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 			PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
 			PlayerPrefs.SetString ("bowshop3earning", startup.bowshop3earning.ToString ());
-			PlayerPrefs.SetInt ("bowshop3earningRange", startup.bowshop3EarningRange);
+			PlayerPrefs.SetInt ("bowshop3EarningRange", startup.bowshop3EarningRange);
 			PlayerPrefs.SetInt ("priceRangeBow3", startup.priceRangeBow3);
 			PlayerPrefs.SetInt ("bowshop3owned", startup.bowshop3owned);
 			PlayerPrefs.SetString ("bowshop3price", startup.bowshop3price.ToString ());

@@ -51,7 +51,7 @@ public class potionSign1Tap : MonoBehaviour {
 			PlayerPrefs.SetString ("potionEarning", startup.potionEarning.ToString ());
 			PlayerPrefs.SetInt ("potionEarningRange", startup.potionEarningRange);
 			PlayerPrefs.SetString ("potionshop1earning", startup.potionshop1earning.ToString ());
-			PlayerPrefs.SetInt ("potionshop1earningRange", startup.potionshop1EarningRange);
+			PlayerPrefs.SetInt ("potionshop1EarningRange", startup.potionshop1EarningRange);
 			PlayerPrefs.SetInt ("priceRangePotion1", startup.priceRangePotion1);
 			PlayerPrefs.SetInt ("potionshop1owned", startup.potionshop1owned);
 			PlayerPrefs.SetString ("potionshop1price", startup.potionshop1price.ToString ());
