@@ -6,11 +6,16 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
 public class Game {
 	static bool hooked;
+	static Dictionary<FieldInfo, object> firstValues;
+
+	static object copy (object value) { return value is Array ? ((Array)value).Clone () : value; }
 
 	public Game (ScreenOrientation orientation = ScreenOrientation.Portrait) {
 		// the game's web requests (its time server) go to this machine (setting GAME_WEB_PROXY), never outside
@@ -18,6 +23,17 @@ public class Game {
 		if (!hooked) {
 			Animator.changed += clipEvents;
 			hooked = true;
+		}
+		// a start is a new run of the app: the scripts' static fields begin again from their first values
+		if (firstValues == null) {
+			firstValues = new Dictionary<FieldInfo, object> ();
+			foreach (Type type in typeof (startup).Assembly.GetTypes ().Where (t => !t.IsGenericTypeDefinition)) {
+				RuntimeHelpers.RunClassConstructor (type.TypeHandle);
+				foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral && !f.IsInitOnly))
+					firstValues[field] = copy (field.GetValue (null));
+			}
+		} else {
+			foreach (KeyValuePair<FieldInfo, object> first in firstValues) first.Key.SetValue (null, copy (first.Value));
 		}
 		Engine.reset ();
 		Scene.register ();

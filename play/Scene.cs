@@ -134,9 +134,9 @@ public static class Scene {
 
 		// texts over the screens
 		GameObject canvas = add ("Canvas");
-		Text moneyText = text ("moneyText", canvas, "0 $");
-		text ("earningText", canvas, "0$/s");
-		text ("majolsText", canvas, "0");
+		Text moneyText = text ("moneyText", canvas);
+		text ("earningText", canvas);
+		text ("majolsText", canvas);
 		GameObject messageFrame = add ("messageFrameImg", canvas);
 		messageFrame.with<Animator> ();
 		Text messageText = text ("messageFrameText", canvas);

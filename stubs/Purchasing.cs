@@ -32,8 +32,10 @@ namespace UnityEngine.Purchasing {
 
 		static Dictionary<string, string> offered = new Dictionary<string, string> ();
 
-		// For tests only: the store offers this product at this localized price.
-		public static void offer (string id, string localizedPrice) { offered[id] = localizedPrice; }
+		// For tests only: the store offers this product at this localized price (null: no longer).
+		public static void offer (string id, string localizedPrice) {
+			if (localizedPrice == null) offered.Remove (id); else offered[id] = localizedPrice;
+		}
 
 		public static void Initialize (IStoreListener listener, ConfigurationBuilder builder) {
 			Product[] products = builder.productIds.Where (offered.ContainsKey).Select (id => new Product { id = id, localizedPriceString = offered[id] }).ToArray ();

@@ -144,6 +144,7 @@ namespace UnityEngine {
 			now = 0; frameCount = 0; loading = null;
 			Input.clear ();
 			PlayerPrefs.reload ();
+			Social.Active = new SocialPlatforms.Local ();
 		}
 
 		public static void loadScene (string scene) {

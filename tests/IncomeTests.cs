@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+using Xunit;
+using static Run;
+
+public class IncomeTests {
+	[Fact]
+	public void moneyGrowsTenTimesASecondWithTheEarning () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("earning", "10");
+			run.start ().play ("wait 1");
+			Assert.Equal (10, startup.money);
+			Assert.Equal ("10 $", text ("Canvas/moneyText"));
+			Assert.Equal ("10", PlayerPrefs.GetString ("money"));
+		}
+	}
+
+	[Fact]
+	public void aThousandBillionsMoveTheMoneyToTheNextRange () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("money", "999999999990");
+			PlayerPrefs.SetString ("earning", "1000");
+			run.start ().play ("wait 0.1");
+			Assert.Equal (2, startup.moneyRange);
+			Assert.Equal (1000000000, startup.money);
+			run.play ("wait 0.1");
+			Assert.Equal ("1.00 T$", text ("Canvas/moneyText"));
+		}
+	}
+
+	[Fact]
+	public void pauseSavesAndReportsAndResumePaysTheTimeAway () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("earning", "10");
+			run.start ();
+			string paused = run.play ("pause");
+			Assert.Contains ("Analytics: event Money / Action / Money: ", paused);
+			Assert.Contains ("Analytics: event Shops / Action / Potionshops1 owned: 0", paused);
+			Assert.Contains ("score 0 to YOUR_LEADERBOARD_ID_RANGE_1", paused);
+			long saved = Convert.ToInt64 (PlayerPrefs.GetString ("lastTime"));
+			Assert.InRange (DateTime.UtcNow - DateTime.FromBinary (saved), TimeSpan.Zero, TimeSpan.FromMinutes (1));
+			PlayerPrefs.SetString ("lastTime", DateTime.FromBinary (saved).AddSeconds (-100).ToBinary ().ToString ());
+			long before = startup.money;
+			run.play ("resume");
+			Assert.InRange (startup.money - before, 1000, 1002);
+			string quit = run.play ("quit");
+			Assert.Contains ("YOUR_LEADERBOARD_ID_RANGE_1", quit);
+		}
+	}
+
+	[Fact]
+	public void tappingTheBallAddsMoneyAndShowsIt () {
+		using (Run run = new Run ().returning ().start ()) {
+			run.play ("tap homescreen/crystal-ball");
+			Assert.Equal (1, startup.money);
+			Assert.Equal ("+ 1 $", text ("Canvas/earnOnClickText (0)"));
+			Assert.Equal (0, get<Animator> ("homescreen/crystal-ball").GetInteger ("ifTap"));
+		}
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("earning", "400");
+			run.start ().play ("tap homescreen/crystal-ball");
+			Assert.Equal ("+ 100$", text ("Canvas/earnOnClickText (0)"));
+			// a quarter of the earning, and two tenths of a second of income while the tap is played
+			Assert.Equal (100 + 2 * 40, startup.money);
+		}
+	}
+}
