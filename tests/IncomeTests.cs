@@ -29,6 +29,18 @@ public class IncomeTests {
 	}
 
 	[Fact]
+	public void anEarningOfALowerRangeIsCutToTheMoneysRange () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetInt ("moneyRange", 2);
+			PlayerPrefs.SetString ("money", "1000000000");
+			PlayerPrefs.SetString ("earning", "1000000");
+			run.start ().play ("wait 1");
+			// a million dollars a second is a thousand thousands
+			Assert.Equal (1000001000, startup.money);
+		}
+	}
+
+	[Fact]
 	public void pauseSavesAndReportsAndResumePaysTheTimeAway () {
 		using (Run run = new Run ().returning ()) {
 			PlayerPrefs.SetString ("earning", "10");

@@ -124,6 +124,21 @@ public class UpgradesTests {
 	}
 
 	[Fact]
+	public void spendingBelowAThousandBillionsMovesTheMoneyBackARange () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetInt ("moneyRange", 2);
+			PlayerPrefs.SetString ("money", "2000000000");
+			run.start ().play ("tap homescreen/upgradesSign\ntap upgradesAndShopScreen/aspectText");
+			Assert.Equal ("BUY FOR: 1.50 T$", text (walls + "wall (9)/buyFor"));
+			run.play ("click " + walls + "wall (9) buyWall 9");
+			Assert.Equal (1, startup.moneyRange);
+			Assert.Equal (500000000000, startup.money);
+			run.play ("wait 0.1");
+			Assert.Equal ("500.00 B$", text ("Canvas/moneyText"));
+		}
+	}
+
+	[Fact]
 	public void theShopShowsTheStorePricesWhichAreBlankWithoutAStore () {
 		using (Run run = new Run ().returning ().start ()) {
 			Assert.Contains ("Store not available: NoProductsAvailable", run.printed);
