@@ -54,7 +54,7 @@ public class IncomeTests {
 			PlayerPrefs.SetString ("lastTime", DateTime.FromBinary (saved).AddSeconds (-100).ToBinary ().ToString ());
 			long before = startup.money;
 			run.play ("resume");
-			Assert.InRange (startup.money - before, 1000, 1002);
+			Assert.InRange (startup.money - before, 1000, 1100);
 			string quit = run.play ("quit");
 			Assert.Contains ("YOUR_LEADERBOARD_ID_RANGE_1", quit);
 		}

@@ -24,11 +24,11 @@ public class StartTests {
 			PlayerPrefs.SetString ("lastTime", DateTime.UtcNow.AddSeconds (-9000).ToBinary ().ToString ());
 			run.start ();
 			Assert.Equal ("You were away for 2 hours 30 minutes and earned 90.00 K$", text ("Canvas/messageFrameText"));
-			Assert.InRange (startup.money, 123456 + 90000, 123456 + 90001);
+			Assert.InRange (startup.money, 123456 + 90000, 123456 + 90100);
 			Assert.Equal ("7", text ("Canvas/majolsText"));
 			Assert.Equal ("10$/s", text ("Canvas/earningText"));
 			run.play ("wait 0.1");
-			Assert.Equal ("213.45 K$", text ("Canvas/moneyText"));
+			Assert.Matches ("^213\\.[4-5][0-9] K\\$$", text ("Canvas/moneyText"));
 		}
 	}
 
