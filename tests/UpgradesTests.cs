@@ -45,6 +45,9 @@ public class UpgradesTests {
 			Assert.Equal (50, startup.majols);
 			Assert.Equal (50, startup.earning);
 			Assert.Equal (50, startup.swordshop1fixedvalue);
+			run.restart ().play ("tap homescreen/upgradesSign");
+			Assert.Equal (1, startup.swordEarningRange);
+			Assert.Equal (50, startup.swordEarning);
 			// exactly the price in majols is enough
 			run.play ("click " + upgrades + "allProfitx12Btn buy");
 			Assert.Equal ("Do you want to buy it?", text ("Canvas/messageFrameText"));
