@@ -23,7 +23,7 @@ public static class OneSignal {
 	public delegate void NotificationReceived (string message, Dictionary<string, object> additionalData, bool isActive);
 	public delegate void IdsAvailable (string userID, string pushToken);
 
-	public static Dictionary<string, string> tags = new Dictionary<string, string> ();
+	static Dictionary<string, string> tags = new Dictionary<string, string> ();
 	static NotificationReceived handler;
 	static string userId = Guid.NewGuid ().ToString ();
 

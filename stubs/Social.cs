@@ -4,7 +4,6 @@ using System;
 
 namespace UnityEngine.SocialPlatforms {
 	public interface ILocalUser {
-		bool authenticated { get; }
 		void Authenticate (Action<bool> callback);
 	}
 
@@ -19,7 +18,6 @@ namespace UnityEngine.SocialPlatforms {
 	public class Local : ISocialPlatform, ILocalUser {
 		protected string platform = "Local";
 		public ILocalUser localUser { get { return this; } }
-		public bool authenticated { get { return false; } }
 		public void Authenticate (Action<bool> callback) {
 			Console.WriteLine ("Social (" + platform + "): sign-in refused, not signed in");
 			callback (false);

@@ -75,7 +75,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public new string name { get { return gameObject.name; } }
-		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 	}
 
@@ -269,7 +268,6 @@ namespace UnityEngine {
 		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
 		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
-		public static int Min (int a, int b) { return Math.Min (a, b); }
 		public static int Max (int a, int b) { return Math.Max (a, b); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static int Clamp (int value, int min, int max) { return Math.Max (min, Math.Min (max, value)); }
@@ -364,7 +362,6 @@ namespace UnityEngine {
 
 	public static class SleepTimeout {
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen {
