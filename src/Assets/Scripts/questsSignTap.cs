@@ -319,11 +319,12 @@ public class questsSignTap : MonoBehaviour {
 
 	// the heroes heal for the time passed on the clock since it was last counted
 	public void addElapsedHealthProgress () {
-		int elapsed = Mathf.Max (0, clockSeconds () - savedm1);
+		int now = clockSeconds ();
+		int elapsed = Mathf.Max (0, now - savedm1);
 		for (int i = 0; i < 3; i++) {
 			setHealth (i, healthOf (i) + elapsed / healthRegenTime);
 		}
-		savedm1 = clockSeconds () - elapsed % healthRegenTime;
+		savedm1 = now - elapsed % healthRegenTime;
 		PlayerPrefs.SetInt ("savedm1", savedm1);
 	}
 
