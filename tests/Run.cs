@@ -28,9 +28,9 @@ public class Run : IDisposable {
 		return this;
 	}
 
-	public Run start () {
+	public Run start (ScreenOrientation orientation = ScreenOrientation.Portrait) {
 		PlayerPrefs.Save ();
-		game = new Game ();
+		game = new Game (orientation);
 		return this;
 	}
 

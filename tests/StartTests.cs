@@ -16,6 +16,18 @@ public class StartTests {
 	}
 
 	[Fact]
+	public void inLandscapeTheLandscapeSceneStartsWithTheIntroductionAndDailyReward () {
+		using (Run run = new Run ().start (ScreenOrientation.LandscapeLeft)) {
+			run.play ("wait 0.1");
+			Assert.Contains ("Scene: landscapeScene", run.printed);
+			Assert.StartsWith ("THIS IS THE STORY", text ("TutorialCanvas/tutorialText"));
+			run.play ("wait 25");
+			Assert.True (GameObject.Find ("Canvas/goldenMessageBox").activeSelf);
+			Assert.Equal (-1.94f, GameObject.Find ("okBtn").transform.position.y);
+		}
+	}
+
+	[Fact]
 	public void aSavedGameIsRestoredAndPaysWhatWasEarnedWhileAway () {
 		using (Run run = new Run ().returning ()) {
 			PlayerPrefs.SetString ("money", "123456");

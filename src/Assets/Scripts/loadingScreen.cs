@@ -15,7 +15,7 @@ public class loadingScreen : MonoBehaviour {
 
 		if (Screen.orientation == ScreenOrientation.Portrait) {
 			operation = SceneManager.LoadSceneAsync ("defaultScene");
-		} else if (Screen.orientation == ScreenOrientation.LandscapeRight) {
+		} else if (Screen.orientation == ScreenOrientation.LandscapeLeft) {
 			operation = SceneManager.LoadSceneAsync ("landscapeScene");
 		}
 

@@ -121,7 +121,7 @@ public class popUpMessage : MonoBehaviour {
 
 		if (Screen.orientation == ScreenOrientation.Portrait) {
 			okBtn.transform.position = new Vector3 (okBtn.transform.position.x, -1.38f);
-		} else if (Screen.orientation == ScreenOrientation.LandscapeRight) {
+		} else if (Screen.orientation == ScreenOrientation.LandscapeLeft) {
 			okBtn.transform.position = new Vector3 (okBtn.transform.position.x,-1.94f);
 		}
 
