@@ -199,6 +199,7 @@ public static class Scene {
 		GameObject upgradesPanel = add ("upgradesScrollPanel", upgradesScroll);
 		Text[] upgradesTexts = new[] { "swords", "bows", "staffs", "potions" }.Select (c => text (c + "Profitx2Price", upgradesPanel)).ToArray ();
 		wire (upgradesSignScript, "upgradesTexts", upgradesTexts, "GameObjectsToShow", new List<GameObject> { upgradesAndShopScreen, upgradesScroll });
+		wire (add ("swordsProfitx2Btn", upgradesPanel).with<buySwordsProfitx2> (), "priceText", upgradesTexts[0]);
 		wire (add ("bowsProfitx2Btn", upgradesPanel).with<buyBowsProfitx2> (), "priceText", upgradesTexts[1]);
 		wire (add ("staffsProfitx2Btn", upgradesPanel).with<buyStaffsProfitx2> (), "priceText", upgradesTexts[2]);
 		wire (add ("potionsProfitx2Btn", upgradesPanel).with<buyPotionsProfitx2> (), "priceText", upgradesTexts[3]);

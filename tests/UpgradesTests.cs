@@ -14,6 +14,7 @@ public class UpgradesTests {
 			PlayerPrefs.SetString ("earning", "100");
 			PlayerPrefs.SetString ("bowEarning", "100");
 			PlayerPrefs.SetString ("bowshop1earning", "100");
+			PlayerPrefs.SetString ("swordshop1earning", "10");
 			run.start ().play ("tap homescreen/upgradesSign");
 			Assert.Equal ("BUY FOR: 100.00 K$", text (upgrades + "bowsProfitx2Price"));
 			run.play ("click " + upgrades + "bowsProfitx2Btn buy");
@@ -23,6 +24,9 @@ public class UpgradesTests {
 			Assert.Equal ("200$/s", text ("Canvas/earningText"));
 			Assert.Equal ("BUY FOR: 700.00 K$", text (upgrades + "bowsProfitx2Price"));
 			Assert.InRange (startup.money, 500000, 500100);
+			run.play ("click " + upgrades + "swordsProfitx2Btn buy");
+			Assert.Equal (20, startup.swordshop1earning);
+			Assert.Equal ("BUY FOR: 700.00 K$", text (upgrades + "swordsProfitx2Price"));
 			run.play ("click " + upgrades + "staffsProfitx2Btn buy\nclick " + upgrades + "potionsProfitx2Btn buy");
 			Assert.Equal (24, startup.staffshop1fixedvalue);
 			Assert.Equal (32, startup.potionshop1fixedvalue);
