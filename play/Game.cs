@@ -108,7 +108,9 @@ public class Game {
 			break;
 		case "pause":
 		case "resume":
+			// as on a phone, the app's pause and its focus both change
 			Engine.broadcast ("OnApplicationPause", words[0] == "pause");
+			Engine.broadcast ("OnApplicationFocus", words[0] == "resume");
 			Engine.frame ();
 			break;
 		case "notify":

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using static Run;
@@ -61,12 +64,34 @@ public class IncomeTests {
 	}
 
 	[Fact]
+	public void aTimeServerThatNeverAnswersHoldsTheGameOnlyBriefly () {
+		TcpListener silent = new TcpListener (IPAddress.Loopback, 0);
+		silent.Start ();
+		Environment.SetEnvironmentVariable ("GAME_WEB_PROXY", "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+		try {
+			using (Run run = new Run ().returning ()) {
+				Stopwatch watch = Stopwatch.StartNew ();
+				run.start ().play ("pause");
+				Assert.InRange (watch.Elapsed, TimeSpan.Zero, TimeSpan.FromSeconds (20));
+				Assert.True (PlayerPrefs.HasKey ("lastTime"));
+			}
+		} finally {
+			Environment.SetEnvironmentVariable ("GAME_WEB_PROXY", null);
+			silent.Stop ();
+		}
+	}
+
+	[Fact]
 	public void tappingTheBallAddsMoneyAndShowsIt () {
 		using (Run run = new Run ().returning ().start ()) {
 			run.play ("tap homescreen/crystal-ball");
 			Assert.Equal (1, startup.money);
 			Assert.Equal ("+ 1 $", text ("Canvas/earnOnClickText (0)"));
 			Assert.Equal (0, get<Animator> ("homescreen/crystal-ball").GetInteger ("ifTap"));
+			// the fifth tap plays the fifth text too, and the next one starts again at the first
+			run.play ("tap homescreen/crystal-ball\ntap homescreen/crystal-ball\ntap homescreen/crystal-ball\ntap homescreen/crystal-ball");
+			Assert.Equal (1, get<Animator> ("Canvas/earnOnClickText (4)").GetInteger ("animState"));
+			Assert.Equal (0, get<ballTap> ("homescreen/crystal-ball").earnOnClickActiveCount);
 		}
 		using (Run run = new Run ().returning ()) {
 			PlayerPrefs.SetString ("earning", "400");

@@ -33,6 +33,25 @@ public class ProductionTests {
 	}
 
 	[Fact]
+	public void aCategoryEarningPastAThousandBillionsKeepsItsRangeAfterARestart () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("money", "1000000");
+			PlayerPrefs.SetString ("swordEarning", "999999999990");
+			run.start ().play ("tap homescreen/productionSign\ntap productionCatSelectionScreen/selectSwords\ntap swordsShopsScreen/woodenSwordsSign\nback");
+			Assert.Equal ("EARNING 1.00 T$/s", text ("Canvas/productionScreen/productionCatSelectionTexts/totalSwordsShopsEarningText"));
+			run.restart ().play ("tap homescreen/productionSign");
+			Assert.Equal ("EARNING 1.00 T$/s", text ("Canvas/productionScreen/productionCatSelectionTexts/totalSwordsShopsEarningText"));
+		}
+	}
+
+	[Fact]
+	public void buyingSeveralShopsAtOnceCostsWhatBuyingThemOneByOneRaisesThePriceTo () {
+		long once = calculatePrice.calculate (1000, 1, 1);
+		Assert.Equal (calculatePrice.calculate (once, 1, 1), calculatePrice.calculate (1000, 2, 1));
+		Assert.Equal (calculatePrice.calculate (calculatePrice.calculate (once, 1, 1), 1, 1) + " $", calculatePrice.calculateAndCheck (1000, 3, 1, null));
+	}
+
+	[Fact]
 	public void everyShopOfTheFourCategoriesBuysAndIsSavedUnderTheNamesStartupReads () {
 		string[][] shops = {
 			new[] { "Swords", "sword", "woodenSwords", "copperSwords", "steelSwords" },
@@ -85,6 +104,13 @@ public class ProductionTests {
 			Assert.Same (get<startup> ("Main Camera").achievementSprite[8], get<SpriteRenderer> ("achievementImg").sprite);
 			run.play ("wait 2");
 			Assert.Equal (0, get<Animator> ("achievementImg").GetInteger ("animState"));
+			// ten shops at once that pass the hundredth unlock it too
+			PlayerPrefs.SetInt ("swordshop1owned", 95);
+			run.restart ().play ("tap homescreen/productionSign\ntap productionCatSelectionScreen/selectSwords");
+			startup.buyMultiplier = 10;
+			printed = run.play ("tap swordsShopsScreen/woodenSwordsSign");
+			Assert.Equal (105, startup.swordshop1owned);
+			Assert.Contains ("achievement YOUR_ACHIEVEMENT_ID_WOODEN_SWORDSHOPS 100", printed);
 		}
 	}
 }

@@ -105,7 +105,7 @@ public class QuestsTests {
 	public void heroesAreUnlockedForMoneyAndSelected () {
 		using (Run run = new Run ().returning ()) {
 			PlayerPrefs.SetInt ("moneyRange", 2);
-			PlayerPrefs.SetString ("money", "300000000000");
+			PlayerPrefs.SetString ("money", "200500000000");
 			run.start ();
 			questsSignTap quests = get<questsSignTap> ("homescreen/questsSign");
 			run.play ("tap homescreen/questsSign\ntap okBtn\ntap questsHeroes/hero3");
@@ -116,7 +116,9 @@ public class QuestsTests {
 			run.play ("tap okBtn\ntap questsHeroes/hero2\ntap yesBtn");
 			Assert.Equal (1, questsSignTap.selectedHero);
 			Assert.Equal (1, hero2tap.hero2unlocked);
-			Assert.InRange (startup.money, 100000000000, 100000000100);
+			Assert.InRange (startup.money, 500000000, 500000100);
+			// below a thousand billions of its range, the leaderboard gets what is left
+			Assert.Contains ("score 500 to YOUR_LEADERBOARD_ID_RANGE_2", run.play ("pause"));
 			Assert.True (get<UnityEngine.UI.Image> (board + "hero2HealthBar").enabled);
 			Assert.False (get<UnityEngine.UI.Image> (board + "hero1HealthBar").enabled);
 			Assert.True (quests.savedSuccessRate1 >= hero1rate);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 using static Run;
@@ -37,10 +38,26 @@ public class StartTests {
 			run.start ();
 			Assert.Equal ("You were away for 2 hours 30 minutes and earned 90.00 K$", text ("Canvas/messageFrameText"));
 			Assert.InRange (startup.money, 123456 + 90000, 123456 + 90100);
+			// the app's first focus pays nothing more
+			run.play ("resume");
+			Assert.InRange (startup.money, 123456 + 90000, 123456 + 90100);
 			Assert.Equal ("7", text ("Canvas/majolsText"));
 			Assert.Equal ("10$/s", text ("Canvas/earningText"));
 			run.play ("wait 0.1");
 			Assert.Matches ("^213\\.[4-5][0-9] K\\$$", text ("Canvas/moneyText"));
+		}
+		// where the decimal separator is a comma
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		try {
+			using (Run run = new Run ().returning ()) {
+				PlayerPrefs.SetString ("earning", "10");
+				PlayerPrefs.SetString ("lastTime", DateTime.UtcNow.AddSeconds (-9000).ToBinary ().ToString ());
+				run.start ();
+				Assert.Equal ("You were away for 2 hours 30 minutes and earned 90.00 K$", text ("Canvas/messageFrameText"));
+			}
+		} finally {
+			CultureInfo.CurrentCulture = culture;
 		}
 	}
 
@@ -58,6 +75,19 @@ public class StartTests {
 			Assert.NotSame (startupScript.greenTick, startupScript.dailyRewardSymbols[2].sprite);
 			run.play ("tap okBtn");
 			Assert.False (GameObject.Find ("Canvas/goldenMessageBox"));
+		}
+	}
+
+	[Fact]
+	public void openingTheGameAgainWithinADayKeepsTheTimeOfTheLastReward () {
+		using (Run run = new Run ().returning ()) {
+			string rewarded = DateTime.UtcNow.AddHours (-20).ToBinary ().ToString ();
+			PlayerPrefs.SetInt ("dailyRewardDay", 2);
+			PlayerPrefs.SetString ("lastTimeYouGotDailyReward", rewarded);
+			run.start ();
+			Assert.Equal (0, startup.money);
+			Assert.Equal (2, PlayerPrefs.GetInt ("dailyRewardDay"));
+			Assert.Equal (rewarded, PlayerPrefs.GetString ("lastTimeYouGotDailyReward"));
 		}
 	}
 

@@ -37,6 +37,36 @@ public class UpgradesTests {
 	}
 
 	[Fact]
+	public void aDoubledEarningPastAThousandBillionsIsSavedInItsNextRange () {
+		string[] categories = { "sword", "bow", "staff", "potion" };
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetString ("money", "600000");
+			foreach (string category in categories) PlayerPrefs.SetString (category + "Earning", "600000000000");
+			run.start ().play ("tap homescreen/upgradesSign");
+			foreach (string category in categories) run.play ("click " + upgrades + category + "sProfitx2Btn buy");
+			run.restart ();
+			Assert.Equal (new long[] { 1200000000, 1200000000, 1200000000, 1200000000 }, new[] { startup.swordEarning, startup.bowEarning, startup.staffEarning, startup.potionEarning });
+			Assert.Equal (new[] { 2, 2, 2, 2 }, new[] { startup.swordEarningRange, startup.bowEarningRange, startup.staffEarningRange, startup.potionEarningRange });
+		}
+	}
+
+	[Fact]
+	public void profitTimesFiveAndTwelveMoveACategoryEarningPastAThousandBillionsToItsNextRange () {
+		using (Run run = new Run ().returning ()) {
+			PlayerPrefs.SetInt ("majols", 75);
+			PlayerPrefs.SetString ("swordEarning", "300000000000");
+			PlayerPrefs.SetString ("bowEarning", "100000000000");
+			run.start ().play ("tap homescreen/upgradesSign\nclick " + upgrades + "allProfitx5Btn buy\ntap yesBtn");
+			Assert.Equal ("1500000000", PlayerPrefs.GetString ("swordEarning"));
+			Assert.Equal (2, PlayerPrefs.GetInt ("swordEarningRange"));
+			run.play ("click " + upgrades + "allProfitx12Btn buy\ntap yesBtn");
+			Assert.Equal ("18000000000", PlayerPrefs.GetString ("swordEarning"));
+			Assert.Equal ("6000000000", PlayerPrefs.GetString ("bowEarning"));
+			Assert.Equal (2, PlayerPrefs.GetInt ("bowEarningRange"));
+		}
+	}
+
+	[Fact]
 	public void profitTimesFiveAndTwelveAreBoughtWithMajolsThroughTheYesNoPopUp () {
 		using (Run run = new Run ().returning ()) {
 			PlayerPrefs.SetInt ("majols", 75);

@@ -56,9 +56,9 @@ public class ballTap : MonoBehaviour {
 			}
 			//sets the animState of the text component at the location 'earnOnClickActiveCount' in the animatorArray to one,
 			//thus making it play its proper animation
+			earnOnClickTextGameObjects[earnOnClickActiveCount].GetComponent<Animator>().SetInteger("animState", 1);
 			//if statement avoid out of bounds calling
 			if (earnOnClickActiveCount < 4) {
-				earnOnClickTextGameObjects[earnOnClickActiveCount].GetComponent<Animator>().SetInteger("animState", 1);
 				//increases the location count
 				earnOnClickActiveCount++;
 			} else {

@@ -28,6 +28,7 @@ public class calculatePrice : MonoBehaviour {
 			}
 			//the calculated value is now the base value for the next cycle
 			what = sum;
+			perFirst = what / 14f;
 		}
 		return sum;
 	}
@@ -62,6 +63,7 @@ public class calculatePrice : MonoBehaviour {
 				sum = Convert.ToInt64(new string(sumToBeKilled.ToArray()));
 			}
 			what = sum;
+			perFirst = what / 14f;
 		}
 		//very basic integer to NumberArray conversion
 		long[] sumArr = getLongArray.getArr(sum);

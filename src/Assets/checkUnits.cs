@@ -70,6 +70,12 @@ public class checkUnits : MonoBehaviour {
 		{
 			moneyValue += moneyArr[0] + "" + moneyArr[1] + "" + moneyArr[2] + moneyArr[3] + "";
 		}
+
+		//below a billion (after a hero is bought, say) the score is still counted in millions
+		else
+		{
+			moneyValue += startup.money / 1000000;
+		}
 		return Convert.ToInt64(moneyValue);
 	}
 
@@ -272,7 +278,7 @@ public class checkUnits : MonoBehaviour {
 		string showHowMuchYouEarned = string.Empty;
 
 		hourVariable = (float)startup.timeDifference.TotalSeconds/3600;
-		string[] toPass = hourVariable.ToString("N3").Split('.');
+		string[] toPass = hourVariable.ToString("F3", System.Globalization.CultureInfo.InvariantCulture).Split('.');
 		hourVariable = float.Parse(toPass[0]);
 		minVariable = Mathf.Round((float.Parse(toPass[1])/1000)*60);
 		//if longer than one hour

@@ -244,8 +244,12 @@ public class goBackArrow : MonoBehaviour {
 		startup.rangesToAdd = 0;
 		totalPotionsShopsEarningText.text = "EARNING " + checkUnits.categoryEarningUnitsCheck (startup.potionEarning, startup.potionEarningRange);
 		
-		// Save the earning ranges (for speed increase) in case they have been increased.
+		// Save the earnings and their ranges (for speed increase) in case they have been increased.
 		
+		PlayerPrefs.SetString ("swordEarning", startup.swordEarning.ToString ());
+		PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
+		PlayerPrefs.SetString ("staffEarning", startup.staffEarning.ToString ());
+		PlayerPrefs.SetString ("potionEarning", startup.potionEarning.ToString ());
 		PlayerPrefs.SetInt ("swordEarningRange", startup.swordEarningRange);
 		PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
 		PlayerPrefs.SetInt ("staffEarningRange", startup.staffEarningRange);

@@ -61,7 +61,6 @@ public class buyBowsProfitx2 : MonoBehaviour {
 
 			//multiply production by 2!
 			startup.bowEarning *= 2;
-			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 
 			startup.bowshop1earning *= 2;
 			startup.bowshop2earning *= 2;
@@ -89,6 +88,7 @@ public class buyBowsProfitx2 : MonoBehaviour {
 			startup.bowEarningRange += startup.rangesToAdd;
 			startup.rangesToAdd = 0;
 
+			PlayerPrefs.SetString ("bowEarning", startup.bowEarning.ToString ());
 			PlayerPrefs.SetInt ("bowEarningRange", startup.bowEarningRange);
 			PlayerPrefs.SetString ("upgradePrice1", upgradesSignTap.upgradePricesArr[1].ToString());
 			PlayerPrefs.SetString ("upgradePriceRange1", upgradesSignTap.upgradePricesRanges[1].ToString());

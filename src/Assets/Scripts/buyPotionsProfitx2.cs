@@ -61,7 +61,6 @@ public class buyPotionsProfitx2 : MonoBehaviour {
 
 			//multiply production by 2!
 			startup.potionEarning *= 2;
-			PlayerPrefs.SetString ("potionEarning", startup.potionEarning.ToString ());
 
 			startup.potionshop1earning *= 2;
 			startup.potionshop2earning *= 2;
@@ -89,6 +88,7 @@ public class buyPotionsProfitx2 : MonoBehaviour {
 			startup.potionEarningRange += startup.rangesToAdd;
 			startup.rangesToAdd = 0;
 
+			PlayerPrefs.SetString ("potionEarning", startup.potionEarning.ToString ());
 			PlayerPrefs.SetInt ("potionEarningRange", startup.potionEarningRange);
 			PlayerPrefs.SetString ("upgradePrice3", upgradesSignTap.upgradePricesArr[3].ToString());
 			PlayerPrefs.SetString ("upgradePriceRange3", upgradesSignTap.upgradePricesRanges[3].ToString());

@@ -61,7 +61,6 @@ public class buyStaffsProfitx2 : MonoBehaviour {
 
 			//multiply production by 2!
 			startup.staffEarning *= 2;
-			PlayerPrefs.SetString ("staffEarning", startup.staffEarning.ToString ());
 
 			startup.staffshop1earning *= 2;
 			startup.staffshop2earning *= 2;
@@ -89,6 +88,7 @@ public class buyStaffsProfitx2 : MonoBehaviour {
 			startup.staffEarningRange += startup.rangesToAdd;
 			startup.rangesToAdd = 0;
 
+			PlayerPrefs.SetString ("staffEarning", startup.staffEarning.ToString ());
 			PlayerPrefs.SetInt ("staffEarningRange", startup.staffEarningRange);
 			PlayerPrefs.SetString ("upgradePrice2", upgradesSignTap.upgradePricesArr[2].ToString());
 			PlayerPrefs.SetString ("upgradePriceRange2", upgradesSignTap.upgradePricesRanges[2].ToString());

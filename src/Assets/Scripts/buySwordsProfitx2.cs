@@ -61,7 +61,6 @@ public class buySwordsProfitx2 : MonoBehaviour {
 
 			//multiply production by 2!
 			startup.swordEarning *= 2;
-			PlayerPrefs.SetString ("swordEarning", startup.swordEarning.ToString ());
 
 			startup.swordshop1earning *= 2;
 			startup.swordshop2earning *= 2;
@@ -89,6 +88,7 @@ public class buySwordsProfitx2 : MonoBehaviour {
 			startup.swordEarningRange += startup.rangesToAdd;
 			startup.rangesToAdd = 0;
 
+			PlayerPrefs.SetString ("swordEarning", startup.swordEarning.ToString ());
 			PlayerPrefs.SetInt ("swordEarningRange", startup.swordEarningRange);
 			PlayerPrefs.SetString ("upgradePrice0", upgradesSignTap.upgradePricesArr[0].ToString());
 			PlayerPrefs.SetString ("upgradePriceRange0", upgradesSignTap.upgradePricesRanges[0].ToString());

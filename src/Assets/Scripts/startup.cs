@@ -1008,6 +1008,8 @@ public class startup : MonoBehaviour {
 		lastTime = DateTime.FromBinary (temp);
 
 		timeDifference = currentTime.Subtract (lastTime);
+		// the time away is paid below, once: a resume or a focus that follows counts from now
+		PlayerPrefs.SetString ("lastTime", currentTime.ToBinary ().ToString ());
 		
 		
 		
@@ -1092,6 +1094,7 @@ public class startup : MonoBehaviour {
 		timeDifference = currentTime.Subtract (lastTime);
 
 		money += (long)Mathf.Round (checkUnits.checkEarningPop () * (float)timeDifference.TotalSeconds);
+		PlayerPrefs.SetString ("lastTime", currentTime.ToBinary ().ToString ());
 	}
 	
 	
@@ -1233,11 +1236,14 @@ public class startup : MonoBehaviour {
 		
 		
 		
-		lastTimeYouGotDailyReward = GetUniversalTime ();
-		if (lastTimeYouGotDailyReward == DateTime.MinValue.ToUniversalTime ())
-			lastTimeYouGotDailyReward = DateTime.UtcNow;
-		
-		PlayerPrefs.SetString ("lastTimeYouGotDailyReward", lastTimeYouGotDailyReward.ToBinary ().ToString ());
+		// the time of the last reward moves only with a reward, so that coming back within a day keeps the row going
+		if (daysPassed > 0 || !PlayerPrefs.HasKey ("lastTimeYouGotDailyReward")) {
+			lastTimeYouGotDailyReward = GetUniversalTime ();
+			if (lastTimeYouGotDailyReward == DateTime.MinValue.ToUniversalTime ())
+				lastTimeYouGotDailyReward = DateTime.UtcNow;
+			
+			PlayerPrefs.SetString ("lastTimeYouGotDailyReward", lastTimeYouGotDailyReward.ToBinary ().ToString ());
+		}
 
 
 
@@ -1787,6 +1793,9 @@ public class startup : MonoBehaviour {
 				request.UserAgent = "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.1; Trident/6.0)";
 				request.ContentType = "application/x-www-form-urlencoded";
 				request.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
+				// the game waits for the answer: a server that is slow or out of reach holds it two seconds at most
+				request.Timeout = 2000;
+				request.ReadWriteTimeout = 2000;
 				HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 				if (response != null && response.StatusCode == HttpStatusCode.OK)
 				{

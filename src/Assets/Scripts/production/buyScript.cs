@@ -66,7 +66,7 @@ public class buyScript : MonoBehaviour {
 		PlayerPrefs.SetString ("earning", startup.earning.ToString ());
 		PlayerPrefs.SetInt ("earningRange", startup.earningRange);
 		
-		if (owned == 100){
+		if (owned >= 100 && owned - startup.buyMultiplier < 100){
 			startup.unlockAchievement (achievementID, achievementImg);
 		}
 		
