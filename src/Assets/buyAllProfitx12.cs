@@ -107,18 +107,7 @@ public class buyAllProfitx12 : MonoBehaviour {
 			checkUnits.productionUnitsCheck(startup.potionshop1earning, potionshop1EarningText);
 			checkUnits.productionUnitsCheck(startup.potionshop2earning, potionshop2EarningText);
 			checkUnits.productionUnitsCheck(startup.potionshop3earning, potionshop3EarningText);
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.swordEarning, startup.swordEarningRange);
-			startup.swordEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.bowEarning, startup.bowEarningRange);
-			startup.bowEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.staffEarning, startup.staffEarningRange);
-			startup.staffEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.potionEarning, startup.potionEarningRange);
-			startup.potionEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
+			checkRanges.checkAllCategoriesEarningRangeIncrease();
 
 			PlayerPrefs.SetString("swordEarning", startup.swordEarning.ToString());
 			PlayerPrefs.SetString("bowEarning", startup.bowEarning.ToString());

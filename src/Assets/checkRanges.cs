@@ -77,6 +77,23 @@ public class checkRanges : MonoBehaviour {
 		}
 	}
 
+	//the same check for the four categories at once, each one's range increased when its earning was popped
+	public static void checkAllCategoriesEarningRangeIncrease()
+	{
+		checkCategoryEarningRangeIncrease(ref startup.swordEarning, startup.swordEarningRange);
+		startup.swordEarningRange += startup.rangesToAdd;
+		startup.rangesToAdd = 0;
+		checkCategoryEarningRangeIncrease(ref startup.bowEarning, startup.bowEarningRange);
+		startup.bowEarningRange += startup.rangesToAdd;
+		startup.rangesToAdd = 0;
+		checkCategoryEarningRangeIncrease(ref startup.staffEarning, startup.staffEarningRange);
+		startup.staffEarningRange += startup.rangesToAdd;
+		startup.rangesToAdd = 0;
+		checkCategoryEarningRangeIncrease(ref startup.potionEarning, startup.potionEarningRange);
+		startup.potionEarningRange += startup.rangesToAdd;
+		startup.rangesToAdd = 0;
+	}
+
 	//takes monetReward value and the range it has
 	//calculates the price and has the chance to increase the range the price in question has, i.e. the it's money type
 	public static int checkMoneyRewardRangeIncrease(long moneyRewardToCheck, int whichRange)

@@ -138,18 +138,7 @@ public class buyAllProfitx5 : MonoBehaviour {
 			checkUnits.productionUnitsCheck(startup.potionshop3earning, potionshop3EarningText);
 
 			//check and change the categories' ranges if needed
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.swordEarning, startup.swordEarningRange);
-			startup.swordEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.bowEarning, startup.bowEarningRange);
-			startup.bowEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.staffEarning, startup.staffEarningRange);
-			startup.staffEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
-			checkRanges.checkCategoryEarningRangeIncrease(ref startup.potionEarning, startup.potionEarningRange);
-			startup.potionEarningRange += startup.rangesToAdd;
-			startup.rangesToAdd = 0;
+			checkRanges.checkAllCategoriesEarningRangeIncrease();
 
 			//save the values
 			PlayerPrefs.SetString ("swordEarning", startup.swordEarning.ToString ());
