@@ -237,7 +237,7 @@ public class startup : MonoBehaviour {
 		Screen.fullScreen = false;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
-		mainCamera = GameObject.Find("Main Camera").GetComponent<Camera>() as Camera;
+		mainCamera = GameObject.Find("Main Camera").GetComponent<Camera>();
 
 		string AdUnitId = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
 		bannerView = new BannerView(AdUnitId, AdSize.SmartBanner, AdPosition.Bottom);
@@ -256,14 +256,14 @@ public class startup : MonoBehaviour {
 
 
 
-		googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> () as GoogleAnalyticsV4;
+		googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> ();
 		googleAnalytics.LogScreen ("Home Screen");
 
-		popUpMessageScript = GameObject.Find ("Canvas/messageFrameImg").GetComponent<popUpMessage> () as popUpMessage;
+		popUpMessageScript = GameObject.Find ("Canvas/messageFrameImg").GetComponent<popUpMessage> ();
 
-		questsSignTapScript = GameObject.Find ("homescreen/questsSign").GetComponent<questsSignTap> () as questsSignTap;
+		questsSignTapScript = GameObject.Find ("homescreen/questsSign").GetComponent<questsSignTap> ();
 
-		goBackArrowScript = GameObject.Find ("goBack").GetComponent<goBackArrow> () as goBackArrow;
+		goBackArrowScript = GameObject.Find ("goBack").GetComponent<goBackArrow> ();
 	
 		if (PlayerPrefs.HasKey ("firstTimePlay"))
 			firstTimePlay = PlayerPrefs.GetInt ("firstTimePlay");
@@ -275,7 +275,7 @@ public class startup : MonoBehaviour {
 		else
 			clickedOnFB = 0;
 
-		bgMusic =  GameObject.Find ("bgMusic").GetComponent<AudioSource> () as AudioSource;
+		bgMusic =  GameObject.Find ("bgMusic").GetComponent<AudioSource> ();
 		
 		if (PlayerPrefs.HasKey ("musicOn"))
 			musicOn = PlayerPrefs.GetInt ("musicOn");
@@ -306,8 +306,8 @@ public class startup : MonoBehaviour {
 		}
 
 		//achievements display
-		achievementImg = GameObject.Find ("achievementImg") as GameObject;
-		achievementSnd =  GameObject.Find ("achievementSnd").GetComponent<AudioSource> () as AudioSource;
+		achievementImg = GameObject.Find ("achievementImg");
+		achievementSnd =  GameObject.Find ("achievementSnd").GetComponent<AudioSource> ();
 
 		
 		if (PlayerPrefs.HasKey ("allShopsOwned100"))
@@ -324,7 +324,7 @@ public class startup : MonoBehaviour {
 		dollarsAnim = GameObject.Find ("dollarsAnim");
 
 
-		wall = GameObject.Find ("wall").GetComponent<SpriteRenderer> () as SpriteRenderer;
+		wall = GameObject.Find ("wall").GetComponent<SpriteRenderer> ();
 		
 		if (PlayerPrefs.HasKey ("selectedWall"))
 			selectedWall = PlayerPrefs.GetInt ("selectedWall");
@@ -983,12 +983,12 @@ public class startup : MonoBehaviour {
 
 
 
-		majolsText = GameObject.Find ("Canvas/majolsText").GetComponent<Text> () as Text;
+		majolsText = GameObject.Find ("Canvas/majolsText").GetComponent<Text> ();
 		majolsText.text = majols.ToString ();
 		
-		moneyText = GameObject.Find ("Canvas/moneyText").GetComponent<Text> () as Text;
+		moneyText = GameObject.Find ("Canvas/moneyText").GetComponent<Text> ();
 		
-		earningText = GameObject.Find ("Canvas/earningText").GetComponent<Text> () as Text;
+		earningText = GameObject.Find ("Canvas/earningText").GetComponent<Text> ();
 		checkUnits.earningUnitsCheck (earningText);
 
 		InvokeRepeating ("increaseMoney", 0, 0.1f);
@@ -1389,7 +1389,7 @@ public class startup : MonoBehaviour {
 
 			} else if (additionalData.ContainsKey("getBack")) {
 
-				startup startupScript = GameObject.Find("Main Camera").GetComponent<startup>() as startup;
+				startup startupScript = GameObject.Find("Main Camera").GetComponent<startup>();
 
 				money += 5000000000;
 				
@@ -1544,9 +1544,9 @@ public class startup : MonoBehaviour {
 	
 	public IEnumerator introductionAndTutorial() {
 
-		SpriteRenderer introductionAndTutorialScreen = GameObject.Find ("blackScreen").GetComponent<SpriteRenderer> () as SpriteRenderer;
-		Text tutorialText = GameObject.Find ("TutorialCanvas/tutorialText").GetComponent<Text> () as Text;
-		Transform tutorialTextTransform = GameObject.Find ("TutorialCanvas/tutorialText").GetComponent<Transform> () as Transform;
+		SpriteRenderer introductionAndTutorialScreen = GameObject.Find ("blackScreen").GetComponent<SpriteRenderer> ();
+		Text tutorialText = GameObject.Find ("TutorialCanvas/tutorialText").GetComponent<Text> ();
+		Transform tutorialTextTransform = GameObject.Find ("TutorialCanvas/tutorialText").GetComponent<Transform> ();
 
 		
 		introductionAndTutorialScreen.enabled = true;
