@@ -10,12 +10,12 @@ public class fbIconClick : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		popUpMessageScript = (GameObject.Find ("Canvas/messageFrameImg")).GetComponent<popUpMessage> ();
+		popUpMessageScript = GameObject.Find ("Canvas/messageFrameImg").GetComponent<popUpMessage> ();
 	}
 
 	void OnMouseDown () {
 		
-		googleAnalytics = (GameObject.Find ("GAv4")).GetComponent<GoogleAnalyticsV4> ();
+		googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> ();
 		googleAnalytics.LogScreen ("Facebook Click");
 		
 		Application.OpenURL("https://www.facebook.com/examplegames");
@@ -72,7 +72,7 @@ public class fbIconClick : MonoBehaviour {
 		}
 		
 		popUpMessageScript.messageText.fontSize = 44;
-		moneyText = (GameObject.Find("Canvas/moneyText")).GetComponent<Text>();
+		moneyText = GameObject.Find("Canvas/moneyText").GetComponent<Text>();
 		checkUnits.checkUnitChange (moneyText);
 		moneyFunctions.checkMoneyRangeIncrease ();
 

@@ -14,8 +14,8 @@ public class importSaveTap : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		moneyText = (GameObject.Find("Canvas/moneyText")).GetComponent<Text> ();
-		majolsText = (GameObject.Find("Canvas/majolsText")).GetComponent<Text> ();
+		moneyText = GameObject.Find("Canvas/moneyText").GetComponent<Text> ();
+		majolsText = GameObject.Find("Canvas/majolsText").GetComponent<Text> ();
 
 	}
 	
@@ -41,22 +41,22 @@ public class importSaveTap : MonoBehaviour {
 				majolsText.text = startup.majols.ToString ();
 				
 				saveInputField.text = string.Empty;
-				(saveInputField.placeholder.GetComponent<Text> ()).text = "Success!";	
-				(saveInputField.placeholder.GetComponent<Text> ()).color = new Color (0, 0.6f, 0, 1);
-				(saveInputField.placeholder.GetComponent<Text> ()).fontSize = 24;
+				saveInputField.placeholder.GetComponent<Text> ().text = "Success!";	
+				saveInputField.placeholder.GetComponent<Text> ().color = new Color (0, 0.6f, 0, 1);
+				saveInputField.placeholder.GetComponent<Text> ().fontSize = 24;
 				
 			} else {
 				saveInputField.text = string.Empty;
-				(saveInputField.placeholder.GetComponent<Text> ()).text = "Invalid save code";	
-				(saveInputField.placeholder.GetComponent<Text> ()).color = Color.red;	
-				(saveInputField.placeholder.GetComponent<Text> ()).fontSize = 24;
+				saveInputField.placeholder.GetComponent<Text> ().text = "Invalid save code";	
+				saveInputField.placeholder.GetComponent<Text> ().color = Color.red;	
+				saveInputField.placeholder.GetComponent<Text> ().fontSize = 24;
 			}
 			
 		} catch (Exception) {
 			saveInputField.text = string.Empty;
-			(saveInputField.placeholder.GetComponent<Text> ()).text = "Invalid save code";	
-			(saveInputField.placeholder.GetComponent<Text> ()).color = Color.red;	
-			(saveInputField.placeholder.GetComponent<Text> ()).fontSize = 24;
+			saveInputField.placeholder.GetComponent<Text> ().text = "Invalid save code";	
+			saveInputField.placeholder.GetComponent<Text> ().color = Color.red;	
+			saveInputField.placeholder.GetComponent<Text> ().fontSize = 24;
 			
 		}
 	}

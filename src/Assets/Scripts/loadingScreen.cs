@@ -8,7 +8,7 @@ public class loadingScreen : MonoBehaviour {
 	
 	void Start () {
 		
-		logoAnim = (GameObject.Find("Canvas/logo")).GetComponent<Animator>();
+		logoAnim = GameObject.Find("Canvas/logo").GetComponent<Animator>();
 	}
 
 	public void checkSceneToLoad () {

@@ -6,7 +6,7 @@ public class musicSwitch : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		bgMusic = (GameObject.Find ("bgMusic")).GetComponent<AudioSource>();
+		bgMusic = GameObject.Find ("bgMusic").GetComponent<AudioSource>();
 		if (startup.musicOn == 0)
 			GetComponent<Animator>().SetInteger ("switchState", 3);
 	}

@@ -11,8 +11,8 @@ public class okCodeBtnTap : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		moneyText = (GameObject.Find("Canvas/moneyText")).GetComponent<Text> ();
-		majolsText = (GameObject.Find("Canvas/majolsText")).GetComponent<Text> ();
+		moneyText = GameObject.Find("Canvas/moneyText").GetComponent<Text> ();
+		majolsText = GameObject.Find("Canvas/majolsText").GetComponent<Text> ();
 		code2used = PlayerPrefs.HasKey ("code2used") ? PlayerPrefs.GetInt ("code2used") : 0;
 		code3used = PlayerPrefs.HasKey ("code3used") ? PlayerPrefs.GetInt ("code3used") : 0;
 		code4used = PlayerPrefs.HasKey ("code4used") ? PlayerPrefs.GetInt ("code4used") : 0;
@@ -52,9 +52,9 @@ public class okCodeBtnTap : MonoBehaviour {
 			break;
 		default:
 			inputField.text = string.Empty;
-			(inputField.placeholder.GetComponent<Text> ()).text = "Invalid code";	
-			(inputField.placeholder.GetComponent<Text> ()).color = Color.red;	
-			(inputField.placeholder.GetComponent<Text> ()).fontSize = 24;
+			inputField.placeholder.GetComponent<Text> ().text = "Invalid code";	
+			inputField.placeholder.GetComponent<Text> ().color = Color.red;	
+			inputField.placeholder.GetComponent<Text> ().fontSize = 24;
 			break;
 		}
 	}
@@ -73,9 +73,9 @@ public class okCodeBtnTap : MonoBehaviour {
 		PlayerPrefs.Save ();
 		
 		inputField.text = string.Empty;
-		(inputField.placeholder.GetComponent<Text> ()).text = "Success!";	
-		(inputField.placeholder.GetComponent<Text> ()).color = new Color (0,0.6f,0,1);	
-		(inputField.placeholder.GetComponent<Text> ()).fontSize = 24;
+		inputField.placeholder.GetComponent<Text> ().text = "Success!";	
+		inputField.placeholder.GetComponent<Text> ().color = new Color (0,0.6f,0,1);	
+		inputField.placeholder.GetComponent<Text> ().fontSize = 24;
 
 	}
 }

@@ -19,10 +19,10 @@ public class popUpMessage : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		ballTapScript = (GameObject.Find("homescreen/crystal-ball")).GetComponent<ballTap>();
-		productionSignTapScript = (GameObject.Find ("homescreen/productionSign")).GetComponent<productionSignTap>();
-		upgradesSignTapScript = (GameObject.Find ("homescreen/upgradesSign")).GetComponent<upgradesSignTap>();
-		questsSignTapScript = (GameObject.Find ("homescreen/questsSign")).GetComponent<questsSignTap>();
+		ballTapScript = GameObject.Find("homescreen/crystal-ball").GetComponent<ballTap>();
+		productionSignTapScript = GameObject.Find ("homescreen/productionSign").GetComponent<productionSignTap>();
+		upgradesSignTapScript = GameObject.Find ("homescreen/upgradesSign").GetComponent<upgradesSignTap>();
+		questsSignTapScript = GameObject.Find ("homescreen/questsSign").GetComponent<questsSignTap>();
 		poppedDown = true;
 		goldenMessageBoxOpen = true;
 		
@@ -108,7 +108,7 @@ public class popUpMessage : MonoBehaviour {
 		yesBtnAnim.SetInteger ("popState", 2);
 		noBtnAnim.SetInteger ("popState", 2);
 		
-		(GameObject.Find("Canvas/messageFrameText").GetComponent<Text>()).enabled = false;
+		GameObject.Find("Canvas/messageFrameText").GetComponent<Text>().enabled = false;
 		
 		messageText.fontSize = 48;
 	}

@@ -49,7 +49,7 @@ public class upgradesSignTap : MonoBehaviour {
 			upgradesTexts[i].text = "BUY FOR: "+calculatePrice.checkUpgradePrice (upgradePricesArr [i], upgradePricesRanges [i]);
 		}
 
-		GoogleAnalyticsV4 googleAnalytics = (GameObject.Find ("GAv4")).GetComponent<GoogleAnalyticsV4> ();
+		GoogleAnalyticsV4 googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> ();
 		googleAnalytics.LogScreen ("Upgrades Screen");
 	}
 }
