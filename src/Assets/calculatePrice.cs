@@ -120,7 +120,6 @@ public class calculatePrice : MonoBehaviour {
 		{
 			sumString = sum + " $";
 		}
-		sum = 0;
 		return sumString;
 	}
 		

@@ -100,8 +100,6 @@ public class checkRanges : MonoBehaviour {
 	{
 		if(moneyRewardToCheck >= 1000000000000 && whichRange >= 1)
 		{
-			List<char> moneyRewardInChar = new List<char>(moneyRewardToCheck.ToString().ToCharArray());
-			moneyRewardInChar.RemoveRange(10, 3);
 			whichRange += 1;
 			print("whichPriceRange is now " + whichRange);
 			return whichRange;

@@ -271,7 +271,6 @@ public class checkUnits : MonoBehaviour {
 	{
 		long whatYouEarned = (long)Mathf.Round(checkEarningPop() * (float)startup.timeDifference.TotalSeconds);
 		string whatYouEarnedCorrectFormat = calculatePrice.checkUpgradePrice(startup.earning * (long)startup.timeDifference.TotalSeconds, startup.earningRange);
-		long[] whatYouEarnedArr = getLongArray.getArr(whatYouEarned);
 		float hourVariable = 0;
 		float minVariable = 0;
 		string stringNowHoursFinalMins = string.Empty;
