@@ -11,16 +11,16 @@ public class moneyFunctions : MonoBehaviour {
 		//adjust the tempPrice to this size to avoid exceptions
 		if(startup.money >= 1000000000 && startup.money < 1000000000000 && startup.moneyRange > whichPriceRange)
 		{
-			List<char> tempPriceNdHereRight = new List<char>(tempPrice.ToString().ToCharArray());
+			List<char> tempPriceInChar = new List<char>(tempPrice.ToString().ToCharArray());
 			for(int i = 0; i < startup.moneyRange - whichPriceRange; i++)
 			{
 				//without this check the conversion throws an exception when there are no digits left
-				if(tempPriceNdHereRight.Count > 3)
+				if(tempPriceInChar.Count > 3)
 				{
-					tempPriceNdHereRight.RemoveRange(tempPriceNdHereRight.Count - 3, 3);
+					tempPriceInChar.RemoveRange(tempPriceInChar.Count - 3, 3);
 				}
 			}
-			tempPrice = Convert.ToInt64(new string(tempPriceNdHereRight.ToArray()));
+			tempPrice = Convert.ToInt64(new string(tempPriceInChar.ToArray()));
 			return tempPrice;
 		}
 		if(startup.moneyRange > whichPriceRange)
