@@ -26,7 +26,7 @@ public class checkBuyable : MonoBehaviour {
 		color3 = sprite3.color;
 	}
 	
-	public static void check (long price, int priceRange, int whichSign, Text sign1title, Text sign1BuyFor, Text sign1YouOwn, Text sign1Earning){
+	public static void check (long price, int priceRange, int whichSign, Text signTitle, Text signBuyFor, Text signYouOwn, Text signEarning){
 		
 		price = calculatePrice.calculate (price, startup.buyMultiplier, priceRange);
 		price = calculatePrice.checkPricePop (price, priceRange);
@@ -38,28 +38,28 @@ public class checkBuyable : MonoBehaviour {
 			{
 				color1.a = 0.4f;
 				sprite1.color = color1;
-				sign1title.color = new Color (180, 180, 180);
-				sign1BuyFor.color = new Color (180, 180, 180);
-				sign1YouOwn.color = new Color (180, 180, 180);
-				sign1Earning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180, 180, 180);
+				signBuyFor.color = new Color (180, 180, 180);
+				signYouOwn.color = new Color (180, 180, 180);
+				signEarning.color = new Color (180, 180, 180);
 			}
 			else if (whichSign == 2)
 			{
 				color2.a = 0.4f;
 				sprite2.color = color2;
-				sign1title.color = new Color (180, 180, 180);
-				sign1BuyFor.color = new Color (180, 180, 180);
-				sign1YouOwn.color = new Color (180, 180, 180);
-				sign1Earning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180, 180, 180);
+				signBuyFor.color = new Color (180, 180, 180);
+				signYouOwn.color = new Color (180, 180, 180);
+				signEarning.color = new Color (180, 180, 180);
 			}
 			else
 			{
 				color3.a = 0.4f;
 				sprite3.color = color3;
-				sign1title.color = new Color (180, 180, 180);
-				sign1BuyFor.color = new Color (180, 180, 180);
-				sign1YouOwn.color = new Color (180, 180, 180);
-				sign1Earning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180, 180, 180);
+				signBuyFor.color = new Color (180, 180, 180);
+				signYouOwn.color = new Color (180, 180, 180);
+				signEarning.color = new Color (180, 180, 180);
 			}
 		}
 		else
@@ -68,28 +68,28 @@ public class checkBuyable : MonoBehaviour {
 			{
 				color1.a = 0f;
 				sprite1.color = color1;
-				sign1title.color = Color.white;
-				sign1BuyFor.color = Color.white;
-				sign1YouOwn.color = Color.white;
-				sign1Earning.color = Color.white;
+				signTitle.color = Color.white;
+				signBuyFor.color = Color.white;
+				signYouOwn.color = Color.white;
+				signEarning.color = Color.white;
 			}
 			else if (whichSign == 2)
 			{
 				color2.a = 0f;
 				sprite2.color = color2;
-				sign1title.color = Color.white;
-				sign1BuyFor.color = Color.white;
-				sign1YouOwn.color = Color.white;
-				sign1Earning.color = Color.white;
+				signTitle.color = Color.white;
+				signBuyFor.color = Color.white;
+				signYouOwn.color = Color.white;
+				signEarning.color = Color.white;
 			}
 			else
 			{
 				color3.a = 0f;
 				sprite3.color = color3;
-				sign1title.color = Color.white;
-				sign1BuyFor.color = Color.white;
-				sign1YouOwn.color = Color.white;
-				sign1Earning.color = Color.white;
+				signTitle.color = Color.white;
+				signBuyFor.color = Color.white;
+				signYouOwn.color = Color.white;
+				signEarning.color = Color.white;
 			}
 		}
 	}
