@@ -280,6 +280,12 @@ public class checkUnits : MonoBehaviour {
 		string[] toPass = hourVariable.ToString("F3", System.Globalization.CultureInfo.InvariantCulture).Split('.');
 		hourVariable = float.Parse(toPass[0]);
 		minVariable = Mathf.Round((float.Parse(toPass[1])/1000)*60);
+		//a fraction that rounds up to 60 minutes is the next whole hour
+		if(minVariable == 60)
+		{
+			hourVariable++;
+			minVariable = 0;
+		}
 		//if longer than one hour
 		if(minVariable > 0 && minVariable < 60 && hourVariable > 1)
 		{
@@ -298,9 +304,9 @@ public class checkUnits : MonoBehaviour {
 		{
 				stringNowHoursFinalMins = minVariable + " minute";
 		}
-		else if(minVariable == 60)
+		else if(minVariable == 0 && hourVariable >= 1)
 		{
-				stringNowHoursFinalMins = hourVariable + " hour";
+				stringNowHoursFinalMins = hourVariable + (hourVariable > 1 ? " hours" : " hour");
 		}
 		//if amount smaller than a minute
 		else if(hourVariable == 0 && minVariable < 1)

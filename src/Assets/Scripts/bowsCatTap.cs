@@ -27,13 +27,13 @@ public class bowsCatTap : MonoBehaviour {
 		for (var i = 0; i < GameObjectArray.Length; i++) {
 			GameObjectsToHide.Add (GameObjectArray[i]);
 		}
-		GoogleAnalyticsV4 googleAnalytics = GameObject.Find("GAv4").GetComponent<GoogleAnalyticsV4>();
-		googleAnalytics.LogScreen("Production Bow Screen");
 	}
 
 	// script responsible for Bow catagory
 	void OnMouseDown () {
 
+		GoogleAnalyticsV4 googleAnalytics = GameObject.Find("GAv4").GetComponent<GoogleAnalyticsV4>();
+		googleAnalytics.LogScreen("Production Bow Screen");
 		// hide and show objects
 		goBackArrow.whichScreen = 2;
 		hideAndShowObjects.hideShow (GameObjectsToHide, GameObjectsToShow);

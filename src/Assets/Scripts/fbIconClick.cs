@@ -27,9 +27,9 @@ public class fbIconClick : MonoBehaviour {
 	
 	IEnumerator rewardForFB () {
 		
+		startup.clickedOnFB = 1;
 		yield return new WaitForSeconds (0.5f);
 
-		startup.clickedOnFB = 1;
 		PlayerPrefs.SetInt ("clickedOnFB", 1);
 
 		switch (startup.moneyRange) {

@@ -21,7 +21,7 @@ public class loadingScreen : MonoBehaviour {
 
 		operation.allowSceneActivation = false;
 		
-		InvokeRepeating ("checkProgress", 0.0f, Time.time);
+		InvokeRepeating ("checkProgress", 0.0f, 0.01f);
 	}
 
 	void checkProgress () {

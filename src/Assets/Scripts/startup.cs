@@ -1801,6 +1801,7 @@ public class startup : MonoBehaviour {
 				{
 					StreamReader stream = new StreamReader(response.GetResponseStream());
 					string html = stream.ReadToEnd(); //<timestamp time=\"1395772696469995\" delay=\"1395772696469995\"/>
+					response.Close();
 					string time = Regex.Match(html, @"(?<=\btime="")[^""]*").Value;
 					double milliseconds = Convert.ToInt64(time) / 1000.0;
 					dt = new DateTime(1970, 1, 1).AddMilliseconds(milliseconds).ToLocalTime();

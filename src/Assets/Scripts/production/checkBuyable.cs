@@ -38,28 +38,28 @@ public class checkBuyable : MonoBehaviour {
 			{
 				color1.a = 0.4f;
 				sprite1.color = color1;
-				signTitle.color = new Color (180, 180, 180);
-				signBuyFor.color = new Color (180, 180, 180);
-				signYouOwn.color = new Color (180, 180, 180);
-				signEarning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180/255f, 180/255f, 180/255f);
+				signBuyFor.color = new Color (180/255f, 180/255f, 180/255f);
+				signYouOwn.color = new Color (180/255f, 180/255f, 180/255f);
+				signEarning.color = new Color (180/255f, 180/255f, 180/255f);
 			}
 			else if (whichSign == 2)
 			{
 				color2.a = 0.4f;
 				sprite2.color = color2;
-				signTitle.color = new Color (180, 180, 180);
-				signBuyFor.color = new Color (180, 180, 180);
-				signYouOwn.color = new Color (180, 180, 180);
-				signEarning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180/255f, 180/255f, 180/255f);
+				signBuyFor.color = new Color (180/255f, 180/255f, 180/255f);
+				signYouOwn.color = new Color (180/255f, 180/255f, 180/255f);
+				signEarning.color = new Color (180/255f, 180/255f, 180/255f);
 			}
 			else
 			{
 				color3.a = 0.4f;
 				sprite3.color = color3;
-				signTitle.color = new Color (180, 180, 180);
-				signBuyFor.color = new Color (180, 180, 180);
-				signYouOwn.color = new Color (180, 180, 180);
-				signEarning.color = new Color (180, 180, 180);
+				signTitle.color = new Color (180/255f, 180/255f, 180/255f);
+				signBuyFor.color = new Color (180/255f, 180/255f, 180/255f);
+				signYouOwn.color = new Color (180/255f, 180/255f, 180/255f);
+				signEarning.color = new Color (180/255f, 180/255f, 180/255f);
 			}
 		}
 		else

@@ -21,10 +21,10 @@ public class staffsCatTap : MonoBehaviour {
 		for (int i=0; i<GameObjectArray.Length; i++){
 			GameObjectsToHide.Add(GameObjectArray[i]);
 		}
-		GoogleAnalyticsV4 googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
-		googleAnalytics.LogScreen ("Production Staffs Screen");
 	}
 	void OnMouseDown(){
+		GoogleAnalyticsV4 googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
+		googleAnalytics.LogScreen ("Production Staffs Screen");
 		goBackArrow.whichScreen = 2;
 		hideAndShowObjects.hideShow (GameObjectsToHide, GameObjectsToShow);
 		

@@ -22,13 +22,13 @@ public class swordsCatTap : MonoBehaviour {
 			GameObjectsToHide.Add(GameObjectArray[i]);
 		}
 		goBackArrow.updateCategoryTexts ();
-		GoogleAnalyticsV4 googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
-		googleAnalytics.LogScreen ("Production Swords Screen");
 	}
 	void OnMouseDown(){
 		thingsToDoWhenClicked ();
 	}
 	public void thingsToDoWhenClicked(){
+				GoogleAnalyticsV4 googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
+				googleAnalytics.LogScreen ("Production Swords Screen");
 				goBackArrow.whichScreen = 2;
 				hideAndShowObjects.hideShow (GameObjectsToHide, GameObjectsToShow);
 				
